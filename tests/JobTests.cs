@@ -71,6 +71,9 @@ namespace Dev_Testing.Tests
             search.Execute("999");
             Assert.Null(line.Product);
             Assert.Equal(Guid.Empty, line.ProductId);
+
+            // A code searched before any line is selected changes nothing.
+            new MasterViewModel().SearchCommand.Execute("456");
         }
 
         [Fact]

@@ -58,12 +58,12 @@ namespace Dev_Testing.ViewModels
         }
 
         /// <summary>
-        /// A null code leaves the selected line untouched. An unknown code clears the line's
+        /// A null code, or no selected line, changes nothing. An unknown code clears the line's
         /// product and sets ProductId to Guid.Empty, so the id always matches the assigned product.
         /// </summary>
         private void SearchProductCommandExecuted(string param)
         {
-            if (null == param) return;
+            if (null == param || null == SelectedDetail) return;
 
             var prod = DataStub.Products.FirstOrDefault(p => p.ProductCode == param.ToString());
 
