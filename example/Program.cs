@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
 using Apollo.Core;
 using Dev_Testing.ViewModels;
@@ -11,12 +12,21 @@ namespace Dev_Testing
     /// </summary>
     public class Program
     {
+        // Like a view's binding: Details is read once, and again only when it is announced.
+        private static ObservableCollection<Detail> boundDetails;
+
         public static void Main(string[] args)
         {
             MasterViewModel vm = new MasterViewModel();
+            boundDetails = vm.Details;
+            vm.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == "Details")
+                    boundDetails = vm.Details;
+            };
             PrintLines(vm);
 
-            vm.SelectedDetail = vm.Details.First();
+            vm.SelectedDetail = boundDetails.First();
             foreach (string code in args)
             {
                 Console.WriteLine("Search " + code + ":");
@@ -32,7 +42,7 @@ namespace Dev_Testing
         private static void PrintLines(MasterViewModel vm)
         {
             Console.WriteLine("Master " + vm.Master.Name);
-            foreach (Detail d in vm.Details)
+            foreach (Detail d in boundDetails)
             {
                 Console.WriteLine("  " + d.Id + "  " + (d.Product?.ProductCode ?? "-") + " "
                     + (d.Product?.ProductName ?? "-") + "  ProductId " + d.ProductId);

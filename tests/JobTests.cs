@@ -82,10 +82,14 @@ namespace Dev_Testing.Tests
             MasterViewModel vm = new MasterViewModel();
             ICommand add = vm.AddDetailCommand;
             Detail line = new Detail { Id = Guid.NewGuid() };
+            List<string> raised = new List<string>();
+            vm.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
 
             add.Execute(line);
             add.Execute(null);
 
+            // A bound view re-reads Details only when told that it changed.
+            Assert.Equal(new[] { "Details" }, raised);
             Assert.Equal(3, vm.Master.Details.Count);
             Assert.Contains(line, vm.Details);
             Assert.Same(vm.Master, line.Master);

@@ -44,7 +44,8 @@ namespace Dev_Testing.ViewModels
 
         /// <summary>
         /// Anything that is not a Detail, including null, is ignored. The back-reference is set
-        /// before the line joins the master's list.
+        /// before the line joins the master's list; then Details is announced, so a bound view
+        /// reads it again.
         /// </summary>
         private void AddDetailCommandExecuted(object param)
         {
@@ -54,6 +55,7 @@ namespace Dev_Testing.ViewModels
             {
                 detail.Master = Master;
                 Master.Details.Add(detail);
+                OnPropertyChanged("Details");
             }
         }
 
