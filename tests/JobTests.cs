@@ -72,7 +72,7 @@ namespace Dev_Testing.Tests
             Assert.Null(line.Product);
             Assert.Equal(Guid.Empty, line.ProductId);
 
-            // A code searched before any line is selected changes nothing.
+            // A code searched before any line is selected must not throw.
             new MasterViewModel().SearchCommand.Execute("456");
         }
 
